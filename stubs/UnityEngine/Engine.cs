@@ -72,7 +72,7 @@ namespace UnityEngine
             }
         }
 
-        static Component[] Live() { return scene.ToArray().SelectMany(g => g.components.ToArray()).ToArray(); }
+        static Component[] Live() { return scene.SelectMany(g => g.components).ToArray(); }
 
         static bool Running(Component c) { return c.enabled && !c.destroyed && c.gameObject.activeInHierarchy; }
 
@@ -133,11 +133,13 @@ namespace UnityEngine
         {
             o.destroyed = true;
             if (o is Component c) c.gameObject.components.Remove(c);
-            if (!(o is GameObject g)) return;
-            foreach (Transform child in g.transform) Remove(child.gameObject);
-            foreach (Component part in g.components) part.destroyed = true;
-            g.transform.parent = null;
-            scene.Remove(g);
+            if (o is GameObject g)
+            {
+                foreach (Transform child in g.transform) Remove(child.gameObject);
+                foreach (Component part in g.components) part.destroyed = true;
+                g.transform.parent = null;
+                scene.Remove(g);
+            }
             StopRoutines();
         }
 
