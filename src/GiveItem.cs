@@ -28,8 +28,8 @@ public class GiveItem : MonoBehaviour, IInteractable
 
         if (inventory.currSelectedSlot && (inventory.currSelectedSlot.transform.GetChild(0).GetComponent<Image>().sprite).name == requiredItem)
         {
-            // Uses the first slot whose sprite is EmptySlot; if none is free, no message shows,
-            // yet the required item is still removed below.
+            // Uses the first slot whose sprite is EmptySlot; if none is free, nothing happens and
+            // the required item stays.
             foreach (Transform child in slots.transform)
             {
                 Debug.Log("ADDING ITEM TO INVENTORY");
@@ -38,15 +38,14 @@ public class GiveItem : MonoBehaviour, IInteractable
                     child.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("Inventory/" + itemName);
                     child.GetComponent<Slot>().AssignType(itemType);
                     displayMessage.Display("I got a " + itemName + "!");
+                    // The required item is consumed and interacted is set, so later clicks say
+                    // "Nothing to find here".
+                    inventory.currSelectedSlot.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                    inventory.DeleteItem(inventory.currSelectedSlot);
+                    interacted = true;
                     break;
                 }
             }
-
-            // The required item is consumed and interacted is set, so later clicks say "Nothing to
-            // find here".
-            inventory.currSelectedSlot.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-            inventory.DeleteItem(inventory.currSelectedSlot);
-            interacted = true;
         }
 
         else if(interacted)

@@ -201,6 +201,16 @@ public class GameTests
         Assert.Equal("Locker", View());
         Play("Back", "Door");
         Assert.Equal("Storage", View());
+
+        // With every slot full, giving the glove does nothing: it stays.
+        Player.Load("Game");
+        Play("Right", "Flashlight", "Right", "Right", "Slot1", "Vent", "Screwdriver", "Back", "Right", "Right", "Seat",
+            "RDrawer/Open", "RDrawer/Inspect", "Glove", "Back", "LDrawer/Open", "0", "4", "5", "1");
+        Player.Wait(1.1f);
+        Play("Note", "Back", "Slot2", "PilotRoomKey", "Back", "Right", "Safe", "7", "3", "1", "6");
+        Player.Wait(1.1f);
+        Play("Right Half", "Back", "Left", "Seat", "Slot3", "PilotRoomKey");
+        Assert.Equal(new[] { "Flashlight", "Right Half", "Glove", "Note" }, Slots());
     }
 
     [Fact]
