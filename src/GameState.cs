@@ -15,6 +15,7 @@ public class GameState : MonoBehaviour
 	{
 		// Reset on every scene load, because static fields keep their value between scenes.
 		GameState.timeLeft = GameState.totalTime;
+		KeypadDisplay.drawer_unlocked = false;
 	}
 
 	public void Win()

@@ -11,7 +11,7 @@ public class KeypadDisplay : MonoBehaviour
 {
     public string folderName;
     /// <summary>
-    /// Static, so it keeps its value across scene reloads in the same run.
+    /// Static, so it outlives the scene; GameState resets it when a game starts.
     /// </summary>
     public static bool drawer_unlocked = false;
     public int max;

@@ -85,12 +85,12 @@ public class MenuScene : MonoBehaviour
         blackScreen.GetComponent<Animator>().Play("FadeOut");
         yield return new WaitForSeconds(1f);
         soundEffect.clip = Resources.Load<AudioClip>(@"Audio/DoorLock");
-        // Loop is off only for the Play call of the door clip; it is set back on for the
-        // typewriter loop that follows.
+        // Loop is off while the door clip plays; it is set back on for the typewriter loop that
+        // follows.
         soundEffect.loop = false;
         soundEffect.Play();
-        soundEffect.loop = true;
         yield return new WaitForSeconds(2f);
+        soundEffect.loop = true;
         blackScreen.GetComponent<Animator>().Play("FadeIn");
         // The text is reset so the second passage starts on a clean screen.
         actualText = "";

@@ -15,7 +15,6 @@ public class GameTests
     public GameTests()
     {
         // The game's statics outlive scenes, as in the engine; each test starts from a new run's values.
-        KeypadDisplay.drawer_unlocked = false;
         GameState.totalTime = 600f;
         Audio.bgmVolume = 0.05f;
         Audio.sfxVolume = 0.5f;
