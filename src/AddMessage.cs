@@ -21,7 +21,7 @@ public class AddMessage : MonoBehaviour, IInteractable
         // The sound only plays when a source is assigned, so other objects can leave it empty.
         if (transform.parent.gameObject.name == "Window" && soundEffect)
         {
-            soundEffect.clip = Resources.Load<AudioClip>("Audio/GlassTap") as AudioClip;
+            soundEffect.clip = Resources.Load<AudioClip>("Audio/GlassTap");
             soundEffect.Play();
         }
 

@@ -31,7 +31,7 @@ public class ChangeView : MonoBehaviour, IInteractable
 
         else if (inventory.currSelectedSlot && (inventory.currSelectedSlot.transform.GetChild(0).GetComponent<Image>().sprite).name == itemName)
         {
-            soundEffect.clip = Resources.Load<AudioClip>("Audio/Flashlight") as AudioClip;
+            soundEffect.clip = Resources.Load<AudioClip>("Audio/Flashlight");
             soundEffect.Play();
             activate = true;
         }

@@ -44,7 +44,7 @@ public class Door : MonoBehaviour, IInteractable
     IEnumerator Unlock(DisplayImage currentDisplay)
     {
         Interactor.acceptInput = false;
-        soundEffect.clip = Resources.Load<AudioClip>("Audio/DoorUnlock") as AudioClip;
+        soundEffect.clip = Resources.Load<AudioClip>("Audio/DoorUnlock");
         soundEffect.Play();
         // Set before yielding so a repeat Interact during the wait just shows the view.
         unlocked = true;

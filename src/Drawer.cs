@@ -24,7 +24,7 @@ public class Drawer : MonoBehaviour, IInteractable
         {
             if (action == Action.CLOSE)
             {
-                soundEffect.clip = Resources.Load<AudioClip>("Audio/DrawerClose") as AudioClip;
+                soundEffect.clip = Resources.Load<AudioClip>("Audio/DrawerClose");
                 soundEffect.Play();
                 // Children are indexed by order: 0 is the open hotspot, 1 is close and 2 is
                 // inspect. Reordering them in the hierarchy breaks this.
@@ -42,7 +42,7 @@ public class Drawer : MonoBehaviour, IInteractable
 
             else
             {
-                soundEffect.clip = Resources.Load<AudioClip>("Audio/DrawerOpen") as AudioClip;
+                soundEffect.clip = Resources.Load<AudioClip>("Audio/DrawerOpen");
                 soundEffect.Play();
                 transform.parent.gameObject.transform.GetChild(1).gameObject.SetActive(true);
                 transform.parent.gameObject.transform.GetChild(2).gameObject.SetActive(true);

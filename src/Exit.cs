@@ -16,7 +16,7 @@ public class Exit : MonoBehaviour, IInteractable
     {
         if (inventory.currSelectedSlot && (inventory.currSelectedSlot.transform.GetChild(0).GetComponent<Image>().sprite).name == "Gold Key")
         {
-            soundEffect.clip = Resources.Load<AudioClip>("Audio/DoorUnlock") as AudioClip;
+            soundEffect.clip = Resources.Load<AudioClip>("Audio/DoorUnlock");
             soundEffect.Play();
             gameState.Win();
         }

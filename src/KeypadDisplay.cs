@@ -96,7 +96,7 @@ public class KeypadDisplay : MonoBehaviour
     IEnumerator Correct()
     {
         Interactor.acceptInput = false;
-        soundEffect.clip = Resources.Load<AudioClip>("Audio/CorrectBeep") as AudioClip;
+        soundEffect.clip = Resources.Load<AudioClip>("Audio/CorrectBeep");
         soundEffect.Play();
         greenLight.SetActive(true);
         yield return new WaitForSeconds(1f);
@@ -110,7 +110,7 @@ public class KeypadDisplay : MonoBehaviour
 
         else
         {
-            soundEffect.clip = Resources.Load<AudioClip>("Audio/Magical") as AudioClip;
+            soundEffect.clip = Resources.Load<AudioClip>("Audio/Magical");
             soundEffect.Play();
             Debug.Log("DRAWER");
             // Unlocks every non-RDrawer drawer, because Drawer reads this static flag.
@@ -126,7 +126,7 @@ public class KeypadDisplay : MonoBehaviour
     IEnumerator Incorrect()
     {
         Interactor.acceptInput = false;
-        soundEffect.clip = Resources.Load<AudioClip>("Audio/IncorrectBeep") as AudioClip;
+        soundEffect.clip = Resources.Load<AudioClip>("Audio/IncorrectBeep");
         soundEffect.Play();
         yield return new WaitForSeconds(0.2f);
         redLight.SetActive(true);

@@ -14,7 +14,7 @@ public class LightSwitch : MonoBehaviour, IInteractable
 
     public void Interact(DisplayImage currentDisplay)
     {
-        soundEffect.clip = Resources.Load<AudioClip>("Audio/LightSwitch") as AudioClip;
+        soundEffect.clip = Resources.Load<AudioClip>("Audio/LightSwitch");
         soundEffect.Play();
         currentDisplay.lightsOff = !currentDisplay.lightsOff;
         string path = "Sprites/";

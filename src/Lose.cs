@@ -19,7 +19,7 @@ public class Lose : MonoBehaviour
 	IEnumerator ChangeMusic()
 	{
 		yield return new WaitForSeconds(1f);
-		bgm.clip = Resources.Load<AudioClip>("Audio/Loser") as AudioClip;
+		bgm.clip = Resources.Load<AudioClip>("Audio/Loser");
 		bgm.loop = false;
 		bgm.Play();
 		yield return new WaitForSeconds(8f);
