@@ -26,8 +26,8 @@ public class Audio : MonoBehaviour
     void Start()
     {
         // Sync the sliders to the shared levels so a new scene shows the current setting.
-        bgmSlider.GetComponent<Slider>().value = bgmVolume;
-        sfxSlider.GetComponent<Slider>().value = sfxVolume;
+        bgmSlider.value = bgmVolume;
+        sfxSlider.value = sfxVolume;
     }
 
     // Update is called once per frame

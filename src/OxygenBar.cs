@@ -25,7 +25,6 @@ public class OxygenBar : MonoBehaviour
         else if(GameState.timeLeft <= GameState.totalTime / 8) {
             redScreen.SetActive(true);
         }
-        float val = GameState.timeLeft / GameState.totalTime;
-        slider.value = val;
+        slider.value = GameState.timeLeft / GameState.totalTime;
     }
 }
